@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace Agilent.SAPhysics.DataMarshalling
+{
+  public interface IRemotableClientSideBuffer1
+  {
+    Stream MarshallerStream { get; set; }
+  }
+}
