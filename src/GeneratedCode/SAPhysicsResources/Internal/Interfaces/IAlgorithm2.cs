@@ -1,0 +1,7 @@
+namespace Agilent.Physics
+{
+  /// <summary>An extension interface to <see cref="IPhysicsAlgorithm"/></summary>
+  public interface IPhysicsAlgorithm2 : IPhysicsAlgorithm
+  {
+  }
+}
