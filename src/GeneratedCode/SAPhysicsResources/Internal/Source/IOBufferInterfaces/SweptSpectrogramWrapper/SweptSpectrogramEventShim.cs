@@ -46,7 +46,12 @@ namespace Agilent.SAPhysics.SweptSpectrogram
     /// </summary>
     public void CompleteEventShim(Object sender, Object outputs)
     {
-      m_CompleteEvent(sender, outputs);
+      SetupDataTransfer(sender, outputs);
+      if (AllReadyToSend())
+      {
+        m_CompleteEvent(sender, outputs);
+        ResetReadyToSend();
+      }
     }
 
     /// <summary>
