@@ -24,11 +24,7 @@ namespace Agilent.Physics
     /// </summary>
     protected static void AllocateSweptOutputBufferDoubleIfNeeded(Dictionary<int, double[]> buffers, int points, int index)
     {
-      double[] buffer;
-      if (!buffers.TryGetValue(index, out buffer) || buffer.Length != points)
-      {
-        buffers[index] = new double[points];
-      }
+      AllocateSweptOutputBufferIfNeeded(buffers, points, index);
     }
 
     /// <summary>
@@ -36,29 +32,22 @@ namespace Agilent.Physics
     /// </summary>
     protected static void AllocateSweptOutputBufferFloatIfNeeded(Dictionary<int, float[]> buffers, int points, int index)
     {
-      float[] buffer;
+      AllocateSweptOutputBufferIfNeeded(buffers, points, index);
+    }
+
+    private static void AllocateSweptOutputBufferIfNeeded<T>(Dictionary<int, T[]> buffers, int points, int index)
+    {
+      T[] buffer;
       if (!buffers.TryGetValue(index, out buffer) || buffer.Length != points)
       {
-        buffers[index] = new float[points];
+        buffers[index] = new T[points];
       }
     }
 
     /// <summary>
-    /// Copies count values of the shared memory pool, from position on, into buffer at offset.
+    /// Copies count values (doubles or floats) of the shared memory pool, from position on, into buffer at offset.
     /// </summary>
-    protected static void SharedMemoryPool_Read(double[] buffer, long position, int offset, int count)
-    {
-      using (MemoryMappedFile pool = MemoryMappedFile.OpenExisting(SharedMemoryPoolName))
-      using (MemoryMappedViewAccessor accessor = pool.CreateViewAccessor())
-      {
-        accessor.ReadArray(position, buffer, offset, count);
-      }
-    }
-
-    /// <summary>
-    /// Copies count values of the shared memory pool, from position on, into buffer at offset.
-    /// </summary>
-    protected static void SharedMemoryPool_Read(float[] buffer, long position, int offset, int count)
+    protected static void SharedMemoryPool_Read<T>(T[] buffer, long position, int offset, int count) where T : struct
     {
       using (MemoryMappedFile pool = MemoryMappedFile.OpenExisting(SharedMemoryPoolName))
       using (MemoryMappedViewAccessor accessor = pool.CreateViewAccessor())
