@@ -81,7 +81,7 @@ namespace Agilent.SAPhysics.SweptSpectrogram
       float[] remoteDataFloat = null;
 
       SendRemoteDataToDataDelegate sendData = null;
-      SendRemoteDataFloatToDataFloatDelegate sendDataFroatToFloat = null;
+      SendRemoteDataFloatToDataFloatDelegate sendDataFloatToFloat = null;
 
       switch(trace)
       {
@@ -89,19 +89,19 @@ namespace Agilent.SAPhysics.SweptSpectrogram
           remoteData = remoteArgs.RemotedData1;
           remoteDataFloat = remoteArgs.RemotedData1Float;
           sendData = new SendRemoteDataToDataDelegate(remoteArgs.SetRemotedData1ToData1);
-          sendDataFroatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData1FloatToData1Float);
+          sendDataFloatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData1FloatToData1Float);
           break;
         case 1:
           remoteData = remoteArgs.RemotedData2;
           remoteDataFloat = remoteArgs.RemotedData2Float;
           sendData = new SendRemoteDataToDataDelegate(remoteArgs.SetRemotedData2ToData2);
-          sendDataFroatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData2FloatToData2Float);
+          sendDataFloatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData2FloatToData2Float);
           break;
         case 2:
           remoteData = remoteArgs.RemotedData3;
           remoteDataFloat = remoteArgs.RemotedData3Float;
           sendData = new SendRemoteDataToDataDelegate(remoteArgs.SetRemotedData3ToData3);
-          sendDataFroatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData3FloatToData3Float);
+          sendDataFloatToFloat = new SendRemoteDataFloatToDataFloatDelegate(remoteArgs.SetRemotedData3FloatToData3Float);
           break;
       }
 
@@ -121,7 +121,7 @@ namespace Agilent.SAPhysics.SweptSpectrogram
           {
             AllocateSweptOutputBufferFloatIfNeeded(PhysicsResultShim1.m_OutputBuffersFloat, remoteArgs.AcquisitionPoints[trace], m_OutputBufferIndex + trace);
             SharedMemoryPool_Read(PhysicsResultShim1.m_OutputBuffersFloat[m_OutputBufferIndex + trace], 0, 0, remoteArgs.AcquisitionPoints[trace]);
-            sendDataFroatToFloat(PhysicsResultShim1.m_OutputBuffersFloat[m_OutputBufferIndex + trace]);
+            sendDataFloatToFloat(PhysicsResultShim1.m_OutputBuffersFloat[m_OutputBufferIndex + trace]);
             m_ReadyToSend[trace] = true;
 
           }
@@ -146,7 +146,7 @@ namespace Agilent.SAPhysics.SweptSpectrogram
           else if (remoteDataFloat != null)
           {
             AllocateSweptOutputBufferFloatIfNeeded(PhysicsResultShim1.m_OutputBuffersFloat, remoteArgs.AcquisitionPoints[trace], m_OutputBufferIndex + trace);
-            ChunkFloats(sender, remoteArgs, sendDataFroatToFloat, remoteDataFloat, trace);
+            ChunkFloats(sender, remoteArgs, sendDataFloatToFloat, remoteDataFloat, trace);
           }
         }
 
