@@ -29,9 +29,9 @@ namespace Agilent.SAPhysics.SteppedBuckets
       return new CompleteEventHandler(shim.CompleteEventShim);
     }
 
-    private EventShim1(NewDataEventHandler NewDataEventHandler)
+    private EventShim1(NewDataEventHandler newDataEvent)
     {
-      this.m_NewDataEvent += NewDataEventHandler;
+      this.m_NewDataEvent += newDataEvent;
     }
 
     public void NewDataEventShim(Object sender, Object outputs)

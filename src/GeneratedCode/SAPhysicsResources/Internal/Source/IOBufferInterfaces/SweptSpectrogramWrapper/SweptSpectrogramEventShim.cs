@@ -22,9 +22,9 @@ namespace Agilent.SAPhysics.SweptSpectrogram
 
     private CompleteEventHandler m_CompleteEvent = null;
 
-    private EventShim1(CompleteEventHandler CompleteEventHandler)
+    private EventShim1(CompleteEventHandler completeEvent)
     {
-      this.m_CompleteEvent += CompleteEventHandler;
+      this.m_CompleteEvent += completeEvent;
       this.m_OutputBufferIndex = 0;
 
       this.m_ReadyToSend = new bool[m_NumTraces];
